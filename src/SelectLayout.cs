@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using ReportViewer.BL;
-using Common.Resource;
-using Common.Message;
 
 namespace ReportViewer
 {

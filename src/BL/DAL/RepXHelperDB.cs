@@ -1,5 +1,4 @@
 using DataAccess;
-using ReportViewer.DAL;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
