@@ -79,7 +79,6 @@ namespace ReportViewer
             this.gridRecords.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.Fields,
             this.Order});
-            this.gridRecords.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
             this.gridRecords.Location = new System.Drawing.Point(9, 19);
             this.gridRecords.Name = "gridRecords";
             this.gridRecords.RowHeadersVisible = false;

@@ -23,6 +23,9 @@ namespace ReportViewer
             this.fieldsArray = fieldsArray;
             Fields.Items.AddRange(fieldsArray);
             Order.Items.AddRange(new string[] { "Ascending", "Descending" });
+            // Set once the combo items are in: Mono's grid starts editing the new row at once under
+            // EditOnEnter, and then fails when items are added to an empty combo.
+            gridRecords.EditMode = DataGridViewEditMode.EditOnEnter;
 
             detailBand = (DetailBand)xtraReport.Bands.GetBandByType(typeof(DetailBand));
             GroupFieldCollection grpFieldColl = detailBand.SortFields;
