@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using ReportViewer;
@@ -75,11 +76,16 @@ namespace ReportViewer.Tests
         /// </summary>
         protected void WhenShown<T>(Action<T> act) where T : Form
         {
+            WhenShown(form => form is T, form => act((T)form));
+        }
+
+        void WhenShown(Func<Form, bool> match, Action<Form> act)
+        {
             Timer timer = new Timer { Interval = 50 };
             timers.Add(timer);
             timer.Tick += (sender, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(shown => shown.Visible);
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(shown => shown.Visible && match(shown));
                 if (form == null)
                 {
                     return;
@@ -96,6 +102,76 @@ namespace ReportViewer.Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Types the path into the next file dialog and clicks Open.
+        /// </summary>
+        protected void WhenFileDialogShown(string path)
+        {
+            WhenShown(form => form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", dialog =>
+            {
+                Label fileNameLabel = dialog.Controls.OfType<Label>().Single(label => label.Text == "File name:");
+                dialog.Controls.OfType<ComboBox>().Where(box => box.GetType() == typeof(ComboBox))
+                    .OrderBy(box => Math.Abs(box.Top - fileNameLabel.Top)).First().Text = path;
+                dialog.Controls.OfType<Button>().Single(button => button.Text == "Open").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Closes the next message box and keeps its text in messages.
+        /// </summary>
+        protected void WhenMessageShown(List<string> messages)
+        {
+            WhenShown(form => form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm", box =>
+            {
+                messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                box.Close();
+            });
+        }
+
+        /// <summary>
+        /// Clicks, or double-clicks, the grid row whose LayoutName is layoutName.
+        /// </summary>
+        protected static void ClickRow(DataGridView grid, string layoutName, bool doubleClick = false)
+        {
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["LayoutName"].Value.ToString() == layoutName);
+            grid.CurrentCell = row.Cells["LayoutName"];
+            EventArgs click = doubleClick ? EventArgs.Empty : new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row.Index);
+            typeof(DataGridView).GetMethod(doubleClick ? "OnDoubleClick" : "OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
+        }
+
+        protected static string[] LayoutNames(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells["LayoutName"].Value.ToString()).ToArray();
+        }
+
+        /// <summary>
+        /// Stores a layout of the report as the database holds it for location 1 and customer 7.
+        /// </summary>
+        protected static void StoreLayout(string layoutId, string layoutName, XtraReport report, string entityCode = null)
+        {
+            Execute("INSERT INTO RepXMast (RepXMastId) SELECT @p0 WHERE NOT EXISTS (SELECT 1 FROM RepXMast WHERE RepXMastId = @p0)", ReportId);
+            Execute("INSERT INTO RepXLayout (RepXLayoutId, RepxMastID, LayoutName, LayoutObj, PhID, CustID, EntityCode) VALUES (@p0, @p1, @p2, @p3, '1', '7', @p4)",
+                layoutId, ReportId, layoutName, LayoutBytes(report), entityCode);
+        }
+
+        protected static byte[] LayoutBytes(XtraReport report)
+        {
+            MemoryStream stream = new MemoryStream();
+            report.SaveLayout(stream);
+            return stream.ToArray();
+        }
+
+        protected static T Titled<T>(T report, string labelName, string text) where T : XtraReport
+        {
+            report.FindControl(labelName, true).Text = text;
+            return report;
+        }
+
+        protected string CachedFile(string name)
+        {
+            return Path.Combine(folder, "LocalReport", "DevLayout", "Test", name);
         }
 
         /// <summary>
