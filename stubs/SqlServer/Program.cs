@@ -14,7 +14,9 @@ SqliteConnection database = new SqliteConnection("Data Source=" + args[1]);
 database.Open();
 if (isNew)
 {
-    new TdsSession(null, database).Execute(File.ReadAllText(args[2]), new List<(string, object)>(), false);
+    using SqliteCommand schema = database.CreateCommand();
+    schema.CommandText = TdsSession.ToSqlite(File.ReadAllText(args[2]));
+    schema.ExecuteNonQuery();
 }
 TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
 listener.Start();
@@ -53,7 +55,7 @@ class TdsSession
                     {
                         0x12 => preLoginReply(),
                         0x10 => loginReply(),
-                        0x01 => Execute(Encoding.Unicode.GetString(message, BitConverter.ToInt32(message, 0), message.Length - BitConverter.ToInt32(message, 0)), new List<(string, object)>(), false),
+                        0x01 => execute(Encoding.Unicode.GetString(message, BitConverter.ToInt32(message, 0), message.Length - BitConverter.ToInt32(message, 0)), new List<(string, object)>(), false),
                         0x03 => rpcReply(message),
                         0x06 => token(w => writeDone(w, Done, DoneAttention, 0)),
                         _ => errorReply("TDS message type " + type + " is not supported", false),
@@ -182,7 +184,7 @@ class TdsSession
                 position += nameLength + 1;
                 values.Add((name, readValue(message, ref position)));
             }
-            return Execute((string)values[0].Item2, values.Skip(2).ToList(), true);
+            return execute((string)values[0].Item2, values.Skip(2).ToList(), true);
         }
         catch (Exception ex) when (ex is NotSupportedException || ex is ArgumentException)
         {
@@ -259,10 +261,18 @@ class TdsSession
     }
 
     /// <summary>
-    /// Runs the T-SQL text on SQLite and answers with each result set and the row counts, or
-    /// with the error. The only dialect change: varbinary(max) and nvarchar(max) lose "(max)".
+    /// The only dialect change from T-SQL: varbinary(max) and nvarchar(max) lose "(max)".
     /// </summary>
-    public byte[] Execute(string sql, List<(string, object)> values, bool isRpc)
+    public static string ToSqlite(string sql)
+    {
+        return Regex.Replace(sql, @"\(\s*max\s*\)", string.Empty, RegexOptions.IgnoreCase);
+    }
+
+    /// <summary>
+    /// Runs the T-SQL text on SQLite and answers with each result set and the row counts, or
+    /// with the error.
+    /// </summary>
+    byte[] execute(string sql, List<(string, object)> values, bool isRpc)
     {
         lock (database)
         {
@@ -271,7 +281,7 @@ class TdsSession
                 return token(w =>
                 {
                     using SqliteCommand command = database.CreateCommand();
-                    command.CommandText = Regex.Replace(sql, @"\(\s*max\s*\)", string.Empty, RegexOptions.IgnoreCase);
+                    command.CommandText = ToSqlite(sql);
                     foreach ((string name, object value) in values)
                     {
                         command.Parameters.AddWithValue(name, value ?? DBNull.Value);
