@@ -57,15 +57,11 @@ namespace DevExpress.XtraReports.UI
         }
 
         /// <summary>
-        /// Replaces the bands, calculated fields and filter with those of the layout. A seekable
-        /// stream is read from its start, also when the caller has just written it.
+        /// Replaces the bands, calculated fields and filter with those of the layout, read from
+        /// where the caller left the stream.
         /// </summary>
         public void LoadLayout(Stream stream)
         {
-            if (stream.CanSeek)
-            {
-                stream.Position = 0;
-            }
             XElement root = XElement.Load(stream);
             FilterString = (string)root.Attribute("FilterString");
             CalculatedFields.Clear();
