@@ -83,6 +83,7 @@ namespace ReportViewer.BL
                         byte[] layout = (byte[])dr["LayoutObj"];
                         MemoryStream stream = new MemoryStream();
                         stream.Write(layout, 0, layout.Length);
+                        stream.Position = 0;
                         subReport.LoadLayout(stream);
 
                         //this path is used to save the subReport like this master_report_7_18

@@ -84,6 +84,7 @@ namespace ReportViewer.BL
 
                 MemoryStream stream = new MemoryStream();
                 stream.Write(layout, 0, layout.Length);
+                stream.Position = 0;
                 xtraReport.LoadLayout(stream);
 
                 //This path is only usefull to store the repx in the LocalReport folder if layout 
