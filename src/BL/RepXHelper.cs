@@ -290,7 +290,7 @@ namespace ReportViewer.BL
         /// </summary>
         internal bool saveSubLayout(XtraReport subReport, string subRepID, string masterRepID, XtraReport mainReport, string reportName, string defaultReport, string entityCode)
         {
-            // Every path returns true, including those where a database write returns false.
+            // Returns false when a database write returns false.
             MemoryStream stream = new MemoryStream();
             subReport.SaveLayout(stream);
             byte[] subLayoutObj = new byte[stream.Length];
@@ -340,9 +340,10 @@ namespace ReportViewer.BL
                 if (repXHelperDB.updateSubReportLayoutRecord(subLayoutObj, subRepID, reportName)) // Save record for child report
                 {
                     subReport.SaveLayout(localReportPath + subRepxLayOutName + "_" + ReportViewerDev.custID + "_" + ReportViewerDev.phID + ".repx");
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
 
          
