@@ -192,8 +192,8 @@ namespace ReportViewer.BL
 
         /// <summary>
         /// Saves every subreport found in the top-level bands and in the detail bands directly
-        /// inside DetailReportBands. Subreports nested deeper are not saved. A failed insert skips
-        /// only that subreport's file. Subreport files never carry an entity suffix.
+        /// inside DetailReportBands. Subreports nested deeper are not saved. A failed insert throws
+        /// its database error. Subreport files never carry an entity suffix.
         /// </summary>
         private void writeMainReportsSubReport(string fileName, XtraReport mainReport, string repXLayoutId)
         {

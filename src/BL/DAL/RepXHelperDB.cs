@@ -248,7 +248,7 @@ namespace ReportViewer.BL.DAL
                 catch (Exception ex)
                 {
                     con.Close();
-                    return false;
+                    throw ex;
                 }
 
                 con.Close();

@@ -150,7 +150,7 @@ namespace ReportViewer.BL.DAL
                 }
                 catch (Exception ex)
                 {
-                    return false;
+                    throw ex;
                 }
             }
         }
