@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ReportViewer.BL;
 
@@ -104,7 +105,7 @@ namespace ReportViewer
             if (open.ShowDialog() == DialogResult.OK)
             {
                 // Drops the extension, so C:\r\Sales.repx becomes C:\r\Sales.
-                reportName = open.FileName.Replace(".repx", "");
+                reportName = Regex.Replace(open.FileName, @"\.repx$", "", RegexOptions.IgnoreCase);
                 txtBrowseFile.Text = reportName;
             }
 
