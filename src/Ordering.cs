@@ -183,7 +183,7 @@ namespace ReportViewer
                         // Group fields are rebuilt here, so a panel whose field boxes all show
                         // "select" leaves the group with none.
                         grpHdrBand.GroupFields.Clear();
-                        string grdptiField = string.Empty;
+                        string grpFieldName = string.Empty;
 
                         // Controls come back in the order they were added: the suppress checkbox,
                         // then field/sort pairs. Each sort box uses the field box just before it.
@@ -192,22 +192,22 @@ namespace ReportViewer
                             if (ctl.GetType() == typeof(System.Windows.Forms.CheckBox))
                             {
                                 System.Windows.Forms.CheckBox chkBox = (System.Windows.Forms.CheckBox)ctl;
-                                ((GroupHeaderBand)xtraReport.FindControl(grpName, true)).Visible = !chkBox.Checked;
+                                grpHdrBand.Visible = !chkBox.Checked;
 
                             }
 
                             // Any box whose text contains "select" clears the pending field, so
                             // the following sort box adds nothing.
-                            if (ctl.Text.ToString().ToLower().Contains("select"))
+                            if (ctl.Text.ToLower().Contains("select"))
                             {
-                                grdptiField = string.Empty;
+                                grpFieldName = string.Empty;
                             }
                             else
                             {
 
                                 if (ctl.Tag.ToString().ToLower() == "field")
                                 {
-                                    grdptiField = ctl.Text;
+                                    grpFieldName = ctl.Text;
                                     // The calculated field named "calc" plus the group name
                                     // follows the chosen field. For example, GroupHeader1 with
                                     // City gives calcGroupHeader1 = "[City]". When a panel has
@@ -216,15 +216,15 @@ namespace ReportViewer
                                     {
                                         if (cf.Name == "calc" + grpName)
                                         {
-                                            cf.Expression = "[" + grdptiField + "]";
+                                            cf.Expression = "[" + grpFieldName + "]";
                                         }
                                     }
                                 }
 
-                                else if (ctl.Tag.ToString().ToLower() == "sort" && grdptiField != string.Empty)
+                                else if (ctl.Tag.ToString().ToLower() == "sort" && grpFieldName != string.Empty)
                                 {
-                                    ((GroupHeaderBand)xtraReport.FindControl(grpName, true)).GroupFields.Add(new GroupField(grdptiField,
-                                        (ctl.Text.ToString().ToLower() == "ascending") ? XRColumnSortOrder.Ascending : XRColumnSortOrder.Descending));
+                                    grpHdrBand.GroupFields.Add(new GroupField(grpFieldName,
+                                        (ctl.Text.ToLower() == "ascending") ? XRColumnSortOrder.Ascending : XRColumnSortOrder.Descending));
 
                                 }
                             }
