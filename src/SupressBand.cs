@@ -91,15 +91,15 @@ namespace ReportViewer
         {
             for (int i = 0; i < chkListReportBands.Items.Count; i++)
             {
-                string bandType = chkListReportBands.Items[i].ToString();
+                string bandName = chkListReportBands.Items[i].ToString();
                 // Indeterminate counts as unchecked, so the band is hidden.
                 if (chkListReportBands.GetItemCheckState(i) == CheckState.Checked)
                 {
-                    xtraReport.Bands[bandType].Visible = true;
+                    xtraReport.Bands[bandName].Visible = true;
                 }
                 else
                 {
-                    xtraReport.Bands[bandType].Visible = false;
+                    xtraReport.Bands[bandName].Visible = false;
                 }
             }
 
