@@ -80,8 +80,8 @@ namespace ReportViewer
                     // With the default single selection mode, this count is 0 or 1.
                     if (listSubRep.SelectedItems.Count == 1)
                     {
-                        XtraReport xR = repXHelper.getSubReportToModify(listSubRep.SelectedItem.ToString(), reportName);
-                        ModifyLayout modifyLayout = new ModifyLayout(listSubRep.SelectedItem.ToString(), reportName, reportID,xR, xtraReport, entityCode);
+                        XtraReport subReport = repXHelper.getSubReportToModify(listSubRep.SelectedItem.ToString(), reportName);
+                        ModifyLayout modifyLayout = new ModifyLayout(listSubRep.SelectedItem.ToString(), reportName, reportID,subReport, xtraReport, entityCode);
                         modifyLayout.ShowDialog();
                         // A null name from the subreport editor leaves the viewer's reportName
                         // unchanged.
