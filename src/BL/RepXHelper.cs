@@ -133,8 +133,6 @@ namespace ReportViewer.BL
                 entityCodeAppend = "~" + entityCode;
             }
 
-            RepXMastDB repXMastDB = new RepXMastDB();
-
             // The master record for the report ID is created once, before any layout row refers to
             // it.
             if (!(repXMastDB.getMasterDuplicateExists(reportID)))
@@ -151,8 +149,7 @@ namespace ReportViewer.BL
             {
                 MemoryStream stream = new MemoryStream();
                 xtraReport.SaveLayout(stream);
-                byte[] layout = new byte[stream.Length];
-                layout = stream.ToArray();
+                byte[] layout = stream.ToArray();
 
                 string repxLayOutId = string.Empty;
                 if (repXMastDB.addLayoutInfo(reportID, fileName, layout, out repxLayOutId, entityCode))
@@ -173,8 +170,7 @@ namespace ReportViewer.BL
             {
                 MemoryStream stream = new MemoryStream();
                 xtraReport.SaveLayout(stream);
-                byte[] layoutObj = new byte[stream.Length];
-                layoutObj = stream.ToArray();
+                byte[] layoutObj = stream.ToArray();
 
                 if (repXMastDB.updateMasterLayoutInfo(reportID, fileName, layoutObj))
                 {
@@ -209,8 +205,7 @@ namespace ReportViewer.BL
 
                         stream = new MemoryStream();
                         subReport.SaveLayout(stream);
-                        byte[] layoutObj = new byte[stream.Length];
-                        layoutObj = stream.ToArray();
+                        byte[] layoutObj = stream.ToArray();
 
                         if (repXHelperDB.addSubReportLayoutRecord(layoutObj, subReport.GetType().FullName, fileName, repXLayoutId))
                         {
@@ -237,8 +232,7 @@ namespace ReportViewer.BL
 
                                     stream = new MemoryStream();
                                     subReport.SaveLayout(stream);
-                                    byte[] layoutObj = new byte[stream.Length];
-                                    layoutObj = stream.ToArray();
+                                    byte[] layoutObj = stream.ToArray();
 
                                     if (repXHelperDB.addSubReportLayoutRecord(layoutObj, subReport.GetType().FullName, fileName, repXLayoutId))
                                     {
@@ -271,9 +265,9 @@ namespace ReportViewer.BL
             {
                 xtraReport = (XtraReport)Activator.CreateInstance(Type.GetType(subReportID + "," + subReportID.Split('.')[0], true));
             }
-            else if (File.Exists(localReportPath + subReportID + "_" + currentSubReport.ToString() + "_" + ReportViewerDev.selectedReportcustID + "_" + ReportViewerDev.selectedReportPhID + ".repx"))
+            else if (File.Exists(localReportPath + subReportID + "_" + currentSubReport + "_" + ReportViewerDev.selectedReportcustID + "_" + ReportViewerDev.selectedReportPhID + ".repx"))
             {
-                xtraReport.LoadLayout(localReportPath + subReportID + "_" + currentSubReport.ToString() + "_" + ReportViewerDev.selectedReportcustID + "_" + ReportViewerDev.selectedReportPhID + ".repx");
+                xtraReport.LoadLayout(localReportPath + subReportID + "_" + currentSubReport + "_" + ReportViewerDev.selectedReportcustID + "_" + ReportViewerDev.selectedReportPhID + ".repx");
             }
             else
             {
@@ -293,8 +287,7 @@ namespace ReportViewer.BL
             // Returns false when a database write returns false.
             MemoryStream stream = new MemoryStream();
             subReport.SaveLayout(stream);
-            byte[] subLayoutObj = new byte[stream.Length];
-            subLayoutObj = stream.ToArray();
+            byte[] subLayoutObj = stream.ToArray();
 
             string masterRepxLayoutName = masterRepID + "_" + reportName;
             string subRepxLayOutName = subRepID + "_" + reportName;
@@ -314,8 +307,7 @@ namespace ReportViewer.BL
             {
                 MemoryStream masterStream = new MemoryStream();
                 mainReport.SaveLayout(masterStream);
-                byte[] masterLayoutObj = new byte[masterStream.Length];
-                masterLayoutObj = masterStream.ToArray();
+                byte[] masterLayoutObj = masterStream.ToArray();
 
                 string parentRepxLayOutId = string.Empty;
                 
@@ -418,8 +410,7 @@ namespace ReportViewer.BL
 
                         MemoryStream streamM = new MemoryStream();                        
                         subReport.SaveLayout(streamM);
-                        byte[] subLayoutObj = new byte[streamM.Length];
-                        subLayoutObj = streamM.ToArray();
+                        byte[] subLayoutObj = streamM.ToArray();
 
                         // Copies are stored under the new layout name with the current user's
                         // custID and phID.
