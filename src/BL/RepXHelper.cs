@@ -99,16 +99,16 @@ namespace ReportViewer.BL
         }
 
 
-        public bool isInBuiltReport(string currentReportID, string primaryKey, bool isSubReport)
+        public bool isInBuiltReport(string layoutName, string reportID, bool isSubReport)
         {
             String reportPKey = String.Empty;
             if (isSubReport)
             {
-                reportPKey = repXHelperDB.getSubReportPKey(currentReportID, primaryKey);
+                reportPKey = repXHelperDB.getSubReportPKey(layoutName, reportID);
             }
             else
             {
-                reportPKey = repXHelperDB.getMainReportPKey(currentReportID, primaryKey);
+                reportPKey = repXHelperDB.getMainReportPKey(layoutName, reportID);
             }
 
             // A key starting with "#" marks a built-in report.
@@ -449,11 +449,11 @@ namespace ReportViewer.BL
         /// <summary>
         /// Called When entity is there
         /// </summary>
-        public void setAsDafaultReport(string layOutName, string baseReportId, string entityCode)
+        public void setAsDafaultReport(string layoutID, string baseReportId, string entityCode)
         {
             if (entityCode == string.Empty)
             {
-                if (layOutName.ToLower() == "in-built")
+                if (layoutID.ToLower() == "in-built")
                 {
                     // DBNull.Value.ToString() yields an empty string. getDefaultReportID maps an
                     // empty name back to "In-Built".
@@ -461,13 +461,13 @@ namespace ReportViewer.BL
                 }
                 else
                 {
-                    repXHelperDB.updateDafaultReport(layOutName, baseReportId);
+                    repXHelperDB.updateDafaultReport(layoutID, baseReportId);
                 }
             }
             else
             {                
-                // With an entity, the name is passed unchanged, including "In-Built".
-                repXHelperDB.updateDafaultReportWithEntity(layOutName, baseReportId, entityCode);
+                // With an entity, the id is passed unchanged, including "In-Built".
+                repXHelperDB.updateDafaultReportWithEntity(layoutID, baseReportId, entityCode);
             }
         }
 

@@ -128,10 +128,10 @@ namespace ReportViewer.BL.DAL
         /// <summary>
         /// get subreport pkey
         /// </summary>
-        /// <param name="currentReportID"></param>
-        /// <param name="primaryKey"></param>
+        /// <param name="layoutName"></param>
+        /// <param name="subRepID"></param>
         /// <returns></returns>
-        public string getSubReportPKey(string currentReportID, string primaryKey)
+        public string getSubReportPKey(string layoutName, string subRepID)
         {
             using (var con = getConnection())
             {
@@ -139,8 +139,8 @@ namespace ReportViewer.BL.DAL
                 try
                 {
                     SqlCommand cmd = new SqlCommand("SELECT RepXSubLayoutID FROM  RepXSubLayout where RepXSubClassName=@RepXSubClassName and LayoutName=@LayoutName", con);
-                    cmd.Parameters.AddWithValue("@RepXSubClassName", primaryKey ?? string.Empty);
-                    cmd.Parameters.AddWithValue("@LayoutName", currentReportID ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@RepXSubClassName", subRepID ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@LayoutName", layoutName ?? string.Empty);
                     strReportPKey = cmd.ExecuteScalar();
                     if (strReportPKey != null) 
                         return strReportPKey.ToString();
@@ -158,10 +158,10 @@ namespace ReportViewer.BL.DAL
         /// <summary>
         /// get mainReport pkey
         /// </summary>
-        /// <param name="currentReportID"></param>
-        /// <param name="primaryKey"></param>
+        /// <param name="layoutName"></param>
+        /// <param name="reportID"></param>
         /// <returns></returns>
-        internal string getMainReportPKey(string currentReportID, string primaryKey)
+        internal string getMainReportPKey(string layoutName, string reportID)
         {
             using (var conn = getConnection())
             {
@@ -169,8 +169,8 @@ namespace ReportViewer.BL.DAL
                 try
                 {
                     SqlCommand cmd = new SqlCommand("SELECT RepXLayoutID from RepXLayout where RepxMastID=@RepxMastID and LayoutName=@LayoutName", conn);
-                    cmd.Parameters.AddWithValue("@RepxMastID", primaryKey ?? string.Empty);
-                    cmd.Parameters.AddWithValue("@LayoutName", currentReportID ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@RepxMastID", reportID ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@LayoutName", layoutName ?? string.Empty);
                     strReportPKey = cmd.ExecuteScalar();
                     if (strReportPKey != null) return strReportPKey.ToString();
                 }
@@ -462,11 +462,11 @@ namespace ReportViewer.BL.DAL
         /// <summary>
         /// update default report along with entity
         /// </summary>
-        /// <param name="layOutName"></param>
+        /// <param name="layoutID"></param>
         /// <param name="reportId"></param>
         /// <param name="entityCode"></param>
         /// <returns></returns>
-        internal bool updateDafaultReportWithEntity(string layOutName, string reportId, string entityCode)
+        internal bool updateDafaultReportWithEntity(string layoutID, string reportId, string entityCode)
         {
             using (var con = getConnection())
             {
@@ -477,7 +477,7 @@ namespace ReportViewer.BL.DAL
                 if (existsCmd.ExecuteScalar() != null)
                 {
                     SqlCommand updateCmd = new SqlCommand("UPDATE RepXEntity set DefLayoutID=@DefLayoutID where RepXEntity.RepXMastId =@RepXMastId and RepXEntity.EntityCode =@EntityCode", con);
-                    updateCmd.Parameters.AddWithValue("@DefLayoutID", layOutName ?? string.Empty);
+                    updateCmd.Parameters.AddWithValue("@DefLayoutID", layoutID ?? string.Empty);
                     updateCmd.Parameters.AddWithValue("@RepXMastId", reportId ?? string.Empty);
                     updateCmd.Parameters.AddWithValue("@EntityCode", entityCode ?? string.Empty);
                     isUpdated = updateCmd.ExecuteNonQuery();
@@ -490,7 +490,7 @@ namespace ReportViewer.BL.DAL
                     // through unchanged.
                     cmd.Parameters.AddWithValue("@RepXMastId", reportId);
                     cmd.Parameters.AddWithValue("@EntityCode", entityCode);
-                    cmd.Parameters.AddWithValue("@DefLayoutID", layOutName);
+                    cmd.Parameters.AddWithValue("@DefLayoutID", layoutID);
                     cmd.Parameters.AddWithValue("@LocId", ReportViewerDev.phID);
                     cmd.Parameters.AddWithValue("@PhId", ReportViewerDev.phID);
                     // Only the date part is stored here, while the other inserts in this class
